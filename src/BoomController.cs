@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The bomb's component.
+/// </summary>
+public class BoomController : MonoBehaviour {
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class moveMinerMenu : MonoBehaviour {
+    public static moveMinerMenu Instance;
+
+    void Awake()
+    {
+        Instance = this;
+    }
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class moveMinerMenu2 : MonoBehaviour {
+    public static bool isDown = false;
+}
