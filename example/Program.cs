@@ -55,6 +55,7 @@ public static class Program
         controller.interstitialID = "interstitial";
         controller.videoRewardID = "rewarded-video";
         controller.gameId = "game";
+        controller.bannerID = "banner";
         ads.SetActive(true);
         GameObject dialog = Make("dialogGDPR", 0, 0);
         dialog.SetActive(false);

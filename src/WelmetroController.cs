@@ -14,7 +14,7 @@ public class WelmetroController : MonoBehaviour
     private InterstitialAd interstitial;
     private RewardBasedVideoAd rewardVideo;
 
-    private string bannerID;
+    public string bannerID;
     public string AppId;
 
     public string interstitialID;
@@ -72,10 +72,17 @@ public class WelmetroController : MonoBehaviour
         // Load an interstitial ad.
         RequestInterstitial();
 
-        // RewardBasedVideoAd is a shared singleton. Only the rewarded handler is attached, so the
-        // load, fail and close handlers below never run from it.
+        // RewardBasedVideoAd is a shared singleton.
         rewardVideo = RewardBasedVideoAd.Instance;
+        rewardVideo.OnAdLoaded += HandleRewardBasedVideoLoaded;
+        rewardVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
+        rewardVideo.OnAdOpening += HandleRewardBasedVideoOpened;
+        rewardVideo.OnAdStarted += HandleRewardBasedVideoStarted;
         rewardVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+        rewardVideo.OnAdClosed += HandleRewardBasedVideoClosed;
+        rewardVideo.OnAdLeavingApplication += HandleRewardBasedVideoLeftApplication;
+        Chartboost.didCompleteRewardedVideo += didCompleteRewardedVideo;
+        Chartboost.didFailToLoadRewardedVideo += didFailToLoadRewardedVideoEvent;
 
         RequestRewardVideo();
 
@@ -211,7 +218,7 @@ public class WelmetroController : MonoBehaviour
         }
         else if (Advertisement.IsReady("video"))
         {
-            Advertisement.Show("video");
+            Advertisement.Show("video", new ShowOptions { resultCallback = HandleShowResultUnity });
         }
     }
 
