@@ -22,6 +22,10 @@ public abstract class HostTest
         ItemManager.num = 0;
         moveMinerMenu2.isDown = false;
         Help.stop = false;
+        GameObject sounds = new GameObject("SoundsEffect");
+        Engine.AddPrefab("prefabs/SoundsEffect", sounds);
+        sounds.AddComponent<SoundsEffect>();
+        sounds.AddComponent<AudioSource>();
     }
 
     protected static GameObject Make(string name, float x, float y, params System.Type[] components)
@@ -33,6 +37,21 @@ public abstract class HostTest
             o.AddComponent(t);
         }
         return o;
+    }
+
+    /// <summary>
+    /// A dialog as its prefab holds it: a container with one button, named yes or no.
+    /// </summary>
+    protected static GameObject Button(string name, System.Type component)
+    {
+        GameObject button = Make(name, 0, 0, typeof(SpriteRenderer), component);
+        button.transform.parent = new GameObject("dialog").transform;
+        return button;
+    }
+
+    protected static int Count(string name)
+    {
+        return System.Linq.Enumerable.Count(Engine.scene, o => o.name == name);
     }
 
     protected static void Frames(int count)
