@@ -28,6 +28,8 @@ public class AdTests : HostTest
         Controller("interstitial", "video", "game");
         for (int i = 1; i <= 2; i++)
         {
+            Application.LoadLevel(i == 1 ? "Game" : "Menu");
+            Frames(1);
             GameObject panel = Make("coin", 0, 0);
             Make("reward", 0, 0, typeof(buttonReward)).transform.parent = panel.transform;
             MenuController.isCoin = true;
@@ -37,6 +39,7 @@ public class AdTests : HostTest
             Assert.False(panel);
             Assert.False(MenuController.isCoin);
             Assert.Equal(10 * i, MenuController.getKimCuong);
+            Assert.Equal(i - 1, Count("addCoinButton"));
         }
     }
 

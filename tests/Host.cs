@@ -22,10 +22,7 @@ public abstract class HostTest
         ItemManager.num = 0;
         moveMinerMenu2.isDown = false;
         Help.stop = false;
-        GameObject sounds = new GameObject("SoundsEffect");
-        Engine.AddPrefab("prefabs/SoundsEffect", sounds);
-        sounds.AddComponent<SoundsEffect>();
-        sounds.AddComponent<AudioSource>();
+        Make("SoundsEffect", 0, 0, typeof(AudioSource), typeof(SoundsEffect));
     }
 
     protected static GameObject Make(string name, float x, float y, params System.Type[] components)
