@@ -76,12 +76,28 @@ public class AdTests : HostTest
     }
 
     [Fact]
-    public void OpeningTheQuitDialogShowsAnInterstitial()
+    public void QuitDialogShowsAnInterstitialYesQuitsNoOrEscapeCloses()
     {
         Controller("interstitial", "video", "game");
-        Make("no", 0, 0, typeof(SpriteRenderer), typeof(YesQuitGame));
+        MenuController.exitGame = true;
+        GameObject no = Button("no", typeof(YesQuitGame));
         Frames(1);
         Assert.Equal(1, InterstitialAd.shown);
+        no.SendMessage("OnMouseDown");
+        Frames(1);
+        Assert.False(no);
+        Assert.False(MenuController.exitGame);
+        Assert.Equal(1, Count("addCoinButton"));
+
+        MenuController.exitGame = true;
+        GameObject yes = Button("yes", typeof(YesQuitGame));
+        Engine.Press(KeyCode.Escape);
+        Frames(1);
+        Assert.False(yes);
+        Assert.False(MenuController.exitGame);
+        Assert.Equal(2, Count("addCoinButton"));
+        Button("yes", typeof(YesQuitGame)).SendMessage("OnMouseDown");
+        Assert.True(Engine.quitAsked);
     }
 
     [Fact]
