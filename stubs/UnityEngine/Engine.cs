@@ -132,6 +132,8 @@ namespace UnityEngine
             Application.quitAsked = false;
             Screen.width = 800;
             Screen.height = 480;
+            Screen.fullScreen = false;
+            Screen.orientation = ScreenOrientation.Portrait;
             GoogleMobileAds.Api.RewardBasedVideoAd.Instance.Reset();
             GoogleMobileAds.Api.InterstitialAd.shown = 0;
             GoogleMobileAds.Api.BannerView.showing = null;
@@ -164,6 +166,7 @@ namespace UnityEngine
 
     public enum ScreenOrientation
     {
+        Portrait,
         LandscapeLeft
     }
 

@@ -81,11 +81,6 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
         public static Vector3 operator *(float d, Vector3 a) { return a * d; }
         public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-
-        public override string ToString()
-        {
-            return string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z);
-        }
     }
 
     /// <summary>
@@ -142,11 +137,6 @@ namespace UnityEngine
         public bool Contains(Vector2 point)
         {
             return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
-        }
-
-        public override string ToString()
-        {
-            return string.Format("({0}, {1}, {2}, {3})", x, y, width, height);
         }
     }
 
