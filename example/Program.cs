@@ -33,6 +33,16 @@ public static class Program
         return o;
     }
 
+    /// <summary>
+    /// An object with a body that does not fall until a script gives it gravity.
+    /// </summary>
+    static GameObject Body(string name, float x, float y)
+    {
+        GameObject o = Make(name, x, y, typeof(Rigidbody2D));
+        o.GetComponent<Rigidbody2D>().gravityScale = 0;
+        return o;
+    }
+
     static GameObject Prefab(string path, params Type[] components)
     {
         GameObject o = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
@@ -67,19 +77,13 @@ public static class Program
         Console.WriteLine("Consent given, dialog shown: " + dialog.activeSelf);
 
         // The intro: the walker, the ground, three objects for each scrolling layer.
-        GameObject manWalk = Make("manWalk", 10, -1, typeof(Rigidbody2D), typeof(Animator));
-        GameObject dat = Make("dat", 0, -3, typeof(Rigidbody2D));
-        GameObject intro = Make("OpenGame", 0, 0, typeof(Rigidbody2D));
-        GameObject[] bodies = { manWalk, dat, intro, null, null, null, null, null, null, null, null, null };
+        GameObject manWalk = Body("manWalk", 10, -1);
+        manWalk.AddComponent<Animator>();
+        GameObject dat = Body("dat", 0, -3);
+        GameObject intro = Body("OpenGame", 0, 0);
         for (int i = 0; i < 9; i++)
         {
-            bodies[i + 3] = Make("layer", i * 6 - 6, 1, typeof(Rigidbody2D));
-            bodies[i + 3].tag = "layer" + (i / 3 + 1);
-        }
-        // Nothing falls until the intro gives its own body gravity.
-        foreach (GameObject o in bodies)
-        {
-            o.GetComponent<Rigidbody2D>().gravityScale = 0;
+            Body("layer", i * 6 - 6, 1).tag = "layer" + (i / 3 + 1);
         }
         OpenGameController open = intro.AddComponent<OpenGameController>();
         open.manWalk = manWalk;

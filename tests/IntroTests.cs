@@ -3,26 +3,26 @@ using Xunit;
 
 public class IntroTests : HostTest
 {
+    static GameObject Body(string name, float x, float y)
+    {
+        GameObject o = Make(name, x, y, typeof(Rigidbody2D));
+        o.GetComponent<Rigidbody2D>().gravityScale = 0;
+        return o;
+    }
+
     [Fact]
     public void WalkerStopsAtTheMarkThenTheSceneFallsAndLevelsLoads()
     {
-        GameObject manWalk = Make("manWalk", 10, 0, typeof(Rigidbody2D), typeof(Animator));
-        GameObject dat = Make("dat", 0, -3, typeof(Rigidbody2D));
+        GameObject manWalk = Body("manWalk", 10, 0);
+        manWalk.AddComponent<Animator>();
+        GameObject dat = Body("dat", 0, -3);
         GameObject[] layers = new GameObject[9];
         for (int i = 0; i < 9; i++)
         {
-            layers[i] = Make("layer", 0, 0, typeof(Rigidbody2D));
+            layers[i] = Body("layer", 0, 0);
             layers[i].tag = "layer" + (i / 3 + 1);
         }
-        GameObject controller = Make("OpenGame", 0, 0, typeof(Rigidbody2D));
-        foreach (GameObject o in new[] { manWalk, dat, controller })
-        {
-            o.GetComponent<Rigidbody2D>().gravityScale = 0;
-        }
-        foreach (GameObject o in layers)
-        {
-            o.GetComponent<Rigidbody2D>().gravityScale = 0;
-        }
+        GameObject controller = Body("OpenGame", 0, 0);
         OpenGameController intro = controller.AddComponent<OpenGameController>();
         intro.manWalk = manWalk;
         intro.dat = dat;
