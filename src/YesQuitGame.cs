@@ -48,8 +48,12 @@ public class YesQuitGame : MonoBehaviour {
         {
             Destroy(transform.parent.gameObject);
             MenuController.exitGame = false;
-            GameObject temp = Instantiate(addCoinButton, new Vector3(-2.565133f, 2.024286f, 0), Quaternion.identity);
-            temp.name = "addCoinButton";
+            // Every button of the dialog sees Escape; only the first one recreates the button.
+            if (GameObject.Find("addCoinButton") == null)
+            {
+                GameObject temp = Instantiate(addCoinButton, new Vector3(-2.565133f, 2.024286f, 0), Quaternion.identity);
+                temp.name = "addCoinButton";
+            }
         }
     }
 }

@@ -89,13 +89,16 @@ public class AdTests : HostTest
         Assert.False(MenuController.exitGame);
         Assert.Equal(1, Count("addCoinButton"));
 
+        // Escape reaches both buttons of the dialog, yet one addCoinButton comes back.
         MenuController.exitGame = true;
+        Object.DestroyImmediate(GameObject.Find("addCoinButton"));
         GameObject yes = Button("yes", typeof(YesQuitGame));
+        Make("no", 0, 0, typeof(SpriteRenderer), typeof(YesQuitGame)).transform.parent = yes.transform.parent;
         Engine.Press(KeyCode.Escape);
         Frames(1);
         Assert.False(yes);
         Assert.False(MenuController.exitGame);
-        Assert.Equal(2, Count("addCoinButton"));
+        Assert.Equal(1, Count("addCoinButton"));
         Button("yes", typeof(YesQuitGame)).SendMessage("OnMouseDown");
         Assert.True(Engine.quitAsked);
     }
