@@ -115,7 +115,6 @@ public class WelmetroController : MonoBehaviour
         bannerView.OnAdClosed += HandleAdClosed;
         bannerView.OnAdLeavingApplication += HandleAdLeftApplication;
         // Load a banner ad.
-        AdRequest request = new AdRequest.Builder().Build();
         bannerView.LoadAd(getAdRequest());
 
     }
@@ -138,7 +137,6 @@ public class WelmetroController : MonoBehaviour
 
     private void RequestInterstitial()
     {
-         AdRequest request = new AdRequest.Builder().Build();
          interstitial.LoadAd(getAdRequest());
     }
 
@@ -181,7 +179,6 @@ public class WelmetroController : MonoBehaviour
 
     private void RequestRewardVideo()
     {
-        AdRequest request = new AdRequest.Builder().Build();
         rewardVideo.LoadAd(getAdRequest(), videoRewardID);
     }
 
@@ -232,7 +229,7 @@ public class WelmetroController : MonoBehaviour
         Chartboost.setPIDataUseConsent(CBPIDataUseConsent.YesBehavioral);
 
         StartApp.StartAppWrapper.setUserConsent("pas",
-            (long)((TimeSpan)(DateTime.UtcNow - DateTime.Now)).TotalMilliseconds, true);
+            (long)(DateTime.UtcNow - DateTime.Now).TotalMilliseconds, true);
     }
 
     #region Banner callback handlers
@@ -374,22 +371,22 @@ public class WelmetroController : MonoBehaviour
     /// <summary>
     /// Only a finished Unity video rewards; skipped or failed ones do not.
     /// </summary>
-    private void HandleShowResultUnity(UnityEngine.Advertisements.ShowResult result)
+    private void HandleShowResultUnity(ShowResult result)
     {
         if (result == ShowResult.Finished)
         {
-            UnityEngine.Debug.Log("Video completed - Offer a reward to the player");
+            Debug.Log("Video completed - Offer a reward to the player");
             DoneVideo();
 
         }
         else if (result == ShowResult.Skipped)
         {
-            UnityEngine.Debug.LogWarning("Video was skipped - Do NOT reward the player");
+            Debug.LogWarning("Video was skipped - Do NOT reward the player");
 
         }
         else if (result == ShowResult.Failed)
         {
-            UnityEngine.Debug.LogError("Video failed to show");
+            Debug.LogError("Video failed to show");
         }
     }
 
