@@ -6,7 +6,7 @@ public class Bonus : MonoBehaviour {
 	void Start () 
     {
         // Upper bound is exclusive, so the bonus is 500 to 1200, added to both score and scoreNew.
-        bonus = UnityEngine.Random.Range(500, 1201);
+        bonus = Random.Range(500, 1201);
         Score.score += bonus;
         Score.scoreNew += bonus;
         
@@ -20,8 +20,8 @@ public class Bonus : MonoBehaviour {
         // The label holds for 0.8 s, then rises and fades out at 2 alpha per second.
         if (delay >= 0.8f)
         {
-            transform.Translate(UnityEngine.Vector3.up * 0.7f * Time.deltaTime);
-            GetComponent<UIWidget>().color -= new UnityEngine.Color(0, 0, 0, 2 * Time.deltaTime);
+            transform.Translate(Vector3.up * 0.7f * Time.deltaTime);
+            GetComponent<UIWidget>().color -= new Color(0, 0, 0, 2 * Time.deltaTime);
             if (GetComponent<UIWidget>().color.a <= 0)
             {
                 // Destroys the parent, so the label has to sit under its own container.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 public class Break : MonoBehaviour {
 
@@ -50,7 +49,7 @@ public class Break : MonoBehaviour {
             delay = 0.2f;
 
             // Range(0,2) returns 0 or 1, so each gem has an even chance.
-            if(UnityEngine.Random.Range(0,2)==1)
+            if(Random.Range(0,2)==1)
             {
                 GameObject item = (GameObject)Instantiate(Resources.Load("prefabs/gem2"), transform.position, Quaternion.identity);
                 item.name = "gem2";

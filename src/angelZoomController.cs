@@ -23,7 +23,7 @@ public class angelZoomController : MonoBehaviour {
 	    {
 	        SoundsEffect.Instance.MakeNangTienHienHinhSound();
 	    }
-	    catch (System.NullReferenceException e)
+	    catch (System.NullReferenceException)
 	    {
 	        Debug.Log("angelZoomController error SoundEffect Instance");
 	    }
@@ -43,7 +43,7 @@ public class angelZoomController : MonoBehaviour {
             if (transform.localScale.x >= 1)
             {
                 zoomInc = false;
-                GameObject e = (GameObject)Instantiate(Resources.Load("Particles/holyExplosionBase"), new Vector3(transform.position.x, transform.position.y, 10), Quaternion.identity);
+                Instantiate(Resources.Load("Particles/holyExplosionBase"), new Vector3(transform.position.x, transform.position.y, 10), Quaternion.identity);
             }
         }
        else if (zoomDec)
