@@ -3,36 +3,35 @@ using UnityEngine;
 public class ClimbMoveMenu : MonoBehaviour {
 
     GameObject carrying;
-    Vector3 a;
+    Vector3 direction;
     int thangthu;
     void Awake()
     {
         carrying = (GameObject)Resources.Load("prefabs/carrying");
         // The start height picks a ladder: below -0.17 is ladder 1, below 1.3 is ladder 2, below
-        // 2.4 is ladder 3. a is the unit direction from the moveMinerMenu instance to that ladder
-        // top.
+        // 2.4 is ladder 3. direction is the unit vector from the moveMinerMenu instance to that
+        // ladder top.
         if (transform.position.y < -0.17f)
         {
-            a = GameObject.Find("dauthang").transform.position - moveMinerMenu.Instance.gameObject.transform.position;
+            direction = GameObject.Find("dauthang").transform.position - moveMinerMenu.Instance.gameObject.transform.position;
             thangthu = 1;
         }
         else if(transform.position.y < 1.3f)
         {
           
-            a = GameObject.Find("dauthang2").transform.position - moveMinerMenu.Instance.gameObject.transform.position;
+            direction = GameObject.Find("dauthang2").transform.position - moveMinerMenu.Instance.gameObject.transform.position;
             thangthu = 2;
 
         }
         else if(transform.position.y < 2.4f)
         {
     
-            a = GameObject.Find("dauthang3").transform.position - moveMinerMenu.Instance.gameObject.transform.position;
+            direction = GameObject.Find("dauthang3").transform.position - moveMinerMenu.Instance.gameObject.transform.position;
             thangthu = 3;
         }
-        a.Normalize();
+        direction.Normalize();
     }
     float t = 0;
-    Vector3 temp;
     void Update()
     {
         // All climbers pause while any of these flags is set.
@@ -45,13 +44,13 @@ public class ClimbMoveMenu : MonoBehaviour {
         // frame's deltaTime, so 0.5 units at 60 fps.
         if (t >= 0.5f)
         {
-            transform.Translate(a * 30f * Time.deltaTime);
+            transform.Translate(direction * 30f * Time.deltaTime);
             t = 0f;
         }
         if (transform.position.y >= -0.17f && thangthu == 1)
         {
             transform.position = GameObject.Find("dauthang").transform.position;
-            Instantiate(Resources.Load("prefabs/carrying"), transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+            Instantiate(Resources.Load("prefabs/carrying"), transform.position, Quaternion.identity);
             Destroy(gameObject);
         }
         else if (transform.position.y >= 1.3f&& thangthu == 2)
