@@ -10,7 +10,6 @@ public class GoldDragedController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
     {
-        {
       
         // After level 60, levels repeat in cycles of 55: with 5 + (level-60)%55 at 30 or less the
         // low track is used, otherwise the high one. Level 86 gives 31, the high track.
@@ -66,6 +65,5 @@ public class GoldDragedController : MonoBehaviour {
 
 
 
-    }
     }
 }

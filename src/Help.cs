@@ -38,7 +38,7 @@ public class Help : MonoBehaviour {
             transform.localScale += new Vector3(1.5f*Time.deltaTime, 1.5f*Time.deltaTime, 0);
             if(transform.localScale.x >= 1f)
             {
-                transform.localScale = new Vector3(1f, 1f, 1f);
+                transform.localScale = Vector3.one;
                 zoom = false;
                 MenuController.setting = true;
                 stop = true;

@@ -12,7 +12,7 @@ public class coin : MonoBehaviour {
         // Rises at 18 units/s until it reaches y 0, then jitters within 0.05 for 0.4 s.
         if (transform.position.y >= 0)
         {
-            transform.position = new Vector3(0, 0, 0);
+            transform.position = Vector3.zero;
             if (delay > 0)
             {
                 transform.position = new Vector3(Random.Range(0, 0.05f), Random.Range(0, 0.05f), 0);

@@ -16,7 +16,7 @@ public class questionZoom : MonoBehaviour {
         transform.localScale += new Vector3(2 * Time.deltaTime, 2 * Time.deltaTime, 1);
         if (transform.localScale.x >= 1)
         {
-            transform.localScale = new Vector3(1, 1, 1);
+            transform.localScale = Vector3.one;
             Destroy(GetComponent(typeof(questionZoom)));
         }
 	}

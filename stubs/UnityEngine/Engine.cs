@@ -126,7 +126,7 @@ namespace UnityEngine
             drawn.Clear();
             Input.pressed.Clear();
             GUI.click = null;
-            GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1, 1, 1));
+            GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
             PlayerPrefs.DeleteAll();
             Application.loadedLevelName = "";
             Application.quitAsked = false;

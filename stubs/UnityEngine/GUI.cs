@@ -17,7 +17,7 @@ namespace UnityEngine
 
     public static class GUI
     {
-        public static Matrix4x4 matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1, 1, 1));
+        public static Matrix4x4 matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
         internal static Vector2? click;
         private static Stack<Vector2> groups = new Stack<Vector2>();
 

@@ -273,7 +273,7 @@ namespace UnityEngine
     public class Transform : Component
     {
         public Vector3 position;
-        public Vector3 localScale = new Vector3(1, 1, 1);
+        public Vector3 localScale = Vector3.one;
         public Quaternion rotation = Quaternion.identity;
         internal List<Transform> children = new List<Transform>();
         private Transform mParent;
