@@ -40,15 +40,15 @@ public class NoTryAgain : MonoBehaviour {
         }
         // Rolls back to one before the start of the current block of five. Level 13 gives
         // 13-3-1=9, level 10 gives 9, and level 3 gives -1, clamped to 0.
-        int temp = Score.currentLevel;
-        temp -= temp%5;
-        temp -= 1;
-        if(temp < 0)
+        int level = Score.currentLevel;
+        level -= level%5;
+        level -= 1;
+        if(level < 0)
         {
-            temp = 0;
+            level = 0;
         }
-        Score.currentLevel = temp;
-        PlayerPrefs.SetInt("Level", temp);
+        Score.currentLevel = level;
+        PlayerPrefs.SetInt("Level", level);
         // Level 0 wipes score and bombs. Otherwise score and bomb count come from the keys saved
         // with that level number appended.
         if (Score.currentLevel == 0)
@@ -62,9 +62,9 @@ public class NoTryAgain : MonoBehaviour {
         else
         {
             Score.score = Score.scoreNew = PlayerPrefs.GetInt("MocScore" + Score.currentLevel);
-            int tempNumBoom = PlayerPrefs.GetInt("NumBoom"+Score.currentLevel);
-            PlayerPrefs.SetInt("NumBoom", tempNumBoom);
-            ItemManager.num = tempNumBoom;
+            int numBoom = PlayerPrefs.GetInt("NumBoom"+Score.currentLevel);
+            PlayerPrefs.SetInt("NumBoom", numBoom);
+            ItemManager.num = numBoom;
             PlayerPrefs.SetInt("Score", Score.score);
             Application.LoadLevel("Shop");
         }
