@@ -60,7 +60,7 @@ public class MenuTests : HostTest
         GameObject button = Make("coinButton", 3, -1.109488f, typeof(coinButton));
         Frames(60);
         Assert.InRange(item.transform.rotation.eulerAngles.z, 99.9f, 100.1f);
-        Assert.Equal(Vector3.one, question.transform.localScale);
+        Assert.Equal(new Vector3(1, 1, 1), question.transform.localScale);
         Assert.Null(question.GetComponent<questionZoom>());
         Assert.NotEqual(0, snow.transform.rotation.eulerAngles.z);
         Assert.Equal(1, snow.GetComponent<SpriteRenderer>().color.a);
